@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace GraphingDemonstration
+{
+    public partial class App : Application
+    {
+    }
+}
