@@ -52,12 +52,12 @@ namespace Mathematics.Graphing {
                     } else {
                         if (!lLeft.IsStable) {
                             t5 = j;
-                            // Shrinks the left piece toward i and squeezes the middle and right
-                            // pieces into the span it gave up, so the pieces now cover less than
-                            // i..j.
+                            // Shrinks the left piece toward i and moves the middle piece with
+                            // it, keeping the shared endpoints t1 = t2 and t3 = t4, so the pieces
+                            // still cover i..j.
                             t4 = (2 * t4 + i) / 3;
                             t2 = (t1 * 2 + i) / 3;
-                            t3 = (2 * t4 + i) / 3;
+                            t3 = t4;
                             t0 = i;
                             t1 = (t1 * 2 + i) / 3;
                         } else if (!lMid.IsStable) {

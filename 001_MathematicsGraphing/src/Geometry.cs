@@ -13,7 +13,8 @@ namespace Mathematics.Graphing {
         /// <param name="slope2">Second line slope.</param>
         /// <returns>Angle between slopes in Radians.</returns>
         public static double AngleBetweenLines(double slope1, double slope2) {
-            // Returns 0 when both slopes are infinite, since neither branch below assigns a value.
+            // Returns 0 when both slopes are infinite: each infinite branch below gives pi/2 minus
+            // Atan of infinity, which is pi/2.
             double lTheta = 0;
             if (!double.IsInfinity(slope1) && !double.IsInfinity(slope2)) {
                 double lA = Math.Max(slope2, slope1);
@@ -24,13 +25,13 @@ namespace Mathematics.Graphing {
                 lTheta = Math.Abs(Math.Atan((lA - lB) / (1 + (lA * lB))));
             } else {
                 if (double.IsInfinity(slope1)) {
-                    // A vertical line makes angle pi/2 with the x axis, so the difference is pi/2
-                    // minus the other line's angle. This is not wrapped in Abs, so a negative
-                    // slope gives more than pi/2.
-                    lTheta = (Math.PI / 2) - Math.Atan(slope2);
+                    // A vertical line makes angle pi/2 with the x axis, so the angle between the
+                    // lines is pi/2 minus the other line's angle with the x axis, |Atan(m)|; it
+                    // stays within 0..pi/2 for either sign of the slope.
+                    lTheta = (Math.PI / 2) - Math.Abs(Math.Atan(slope2));
                 }
                 if (double.IsInfinity(slope2)) {
-                    lTheta = (Math.PI / 2) - Math.Atan(slope1);
+                    lTheta = (Math.PI / 2) - Math.Abs(Math.Atan(slope1));
                 }
             }
             return lTheta;
