@@ -42,14 +42,25 @@ namespace GraphingDemonstration
             samples.Add(new GraphSample()
                 {
                     Name = @"DampedSinusoid",
-                    DisplayControl = new DampedSinusoidDisplay(),
+                    DisplayControl = new DampedSinusoidDisplay()
+                    {
+                        A1 = 3, Gamma1 = 0.1, Omega1 = 1, Phi1 = 0,
+                        A2 = 2, Gamma2 = 0.05, Omega2 = 1.5, Phi2 = 0,
+                        XLeft = 0, XRight = 30, YTop = 6, YBottom = -6,
+                        GridX = 1, GridY = 1, XAxis = 0, YAxis = 0, Segments = 100
+                    },
                     Draw = new Action(delegate { DisplayDampedSinusoid(); })
                 });
 
             samples.Add(new GraphSample()
                 {
                     Name = @"Lissajous Curve",
-                    DisplayControl = new LissajousCurveDisplay(),
+                    DisplayControl = new LissajousCurveDisplay()
+                    {
+                        A = 5, B = 4, N = 3, D = 2, Delta = 0.5,
+                        XLeft = -6, XRight = 6, YTop = 6, YBottom = -6,
+                        GridX = 1, GridY = 1, XAxis = 0, YAxis = 0, Segments = 100
+                    },
                     Draw = new Action(delegate { DisplayLissajous(); })
                 });
 
@@ -58,6 +69,11 @@ namespace GraphingDemonstration
                     Name = @"Rose Curve",
                     Draw = new Action(delegate { DisplayRoseCurve(); }),
                     DisplayControl = new RoseCurveDisplay()
+                    {
+                        A = 5, N = 3, D = 1,
+                        XLeft = -6, XRight = 6, YTop = 6, YBottom = -6,
+                        GridX = 1, GridY = 1, XAxis = 0, YAxis = 0, Segments = 100
+                    }
                 });
 
             // Subscribe to all the display controls so that if the values are changed in the controls the graph is redisplayed
