@@ -375,13 +375,13 @@ namespace Mathematics.Graphing
         /// </summary>
         public void AddSpacedHorizontalTicks(double x, double spacing, GraphStyle style)
         {
-            // Takes the indices of multiples of spacing from the ceilings of both bounds and walks
-            // from the smaller to the larger, so either orientation works. YTop 5, YBottom -5 and
-            // spacing 2 give indices -2 to 3, placing ticks at -4 to 6. Spacing must be nonzero.
-            int upperYTick = (int)Math.Ceiling(YTop / spacing);
-            int lowerYTick = (int)Math.Ceiling(YBottom / spacing);
+            // Walks the whole multiples of spacing that lie between both bounds, from the smaller
+            // to the larger, so either orientation works. YTop 5, YBottom -5 and spacing 2 give
+            // indices -2 to 2, placing ticks at -4 to 4. Spacing must be nonzero.
+            double upperYTick = YTop / spacing;
+            double lowerYTick = YBottom / spacing;
 
-            for (int y = Math.Min(upperYTick, lowerYTick); y <= Math.Max(upperYTick, lowerYTick); y++)
+            for (int y = (int)Math.Ceiling(Math.Min(upperYTick, lowerYTick)); y <= Math.Max(upperYTick, lowerYTick); y++)
             {
                 AddHorizontalTick(x, y * spacing, style);
             }
@@ -394,10 +394,10 @@ namespace Mathematics.Graphing
         public void AddSpacedVerticalTicks(double y, double spacing, GraphStyle style)
         {
             // Same index scheme as the horizontal ticks, applied to XLeft and XRight.
-            int leftXTick = (int)Math.Ceiling(XLeft / spacing);
-            int rightXTick = (int)Math.Ceiling(XRight / spacing);
+            double leftXTick = XLeft / spacing;
+            double rightXTick = XRight / spacing;
 
-            for (int x = Math.Min(leftXTick, rightXTick); x <= Math.Max(leftXTick, rightXTick); x++)
+            for (int x = (int)Math.Ceiling(Math.Min(leftXTick, rightXTick)); x <= Math.Max(leftXTick, rightXTick); x++)
             {
                 AddVerticalTick(x * spacing, y, style);
             }
@@ -566,20 +566,20 @@ namespace Mathematics.Graphing
         /// </summary>
         public void AddGrid(double x, double y, GraphStyle style)
         {
-            // Rule positions follow the same ceiling index scheme as the spaced ticks. Here x and
-            // y are spacings and must be nonzero.
-            int upperYTick = (int)Math.Ceiling(YTop / y);
-            int lowerYTick = (int)Math.Ceiling(YBottom / y);
+            // Rule positions follow the same index scheme as the spaced ticks, so every rule lies
+            // within the bounds. Here x and y are spacings and must be nonzero.
+            double upperYTick = YTop / y;
+            double lowerYTick = YBottom / y;
 
-            for (int t = Math.Min(upperYTick, lowerYTick); t <= Math.Max(upperYTick, lowerYTick); t++)
+            for (int t = (int)Math.Ceiling(Math.Min(upperYTick, lowerYTick)); t <= Math.Max(upperYTick, lowerYTick); t++)
             {
                 AddHorizontalRule(t * y, style);
             }
 
-            int leftXTick = (int)Math.Ceiling(XLeft / x);
-            int rightXTick = (int)Math.Ceiling(XRight / x);
+            double leftXTick = XLeft / x;
+            double rightXTick = XRight / x;
 
-            for (int t = Math.Min(leftXTick, rightXTick); t <= Math.Max(leftXTick, rightXTick); t++)
+            for (int t = (int)Math.Ceiling(Math.Min(leftXTick, rightXTick)); t <= Math.Max(leftXTick, rightXTick); t++)
             {
                 AddVerticalRule(t * x, style);
             }
