@@ -72,13 +72,11 @@ namespace Mathematics.Graphing {
             // A zero direction vector makes mag 0, so the result coordinates become NaN or
             // infinite.
             double mag = Math.Sqrt(dx * dx + dy * dy);
-            double d = distance;
             // Scales the unit direction by distance. Example: dx 3, dy 4, distance 10 gives an
             // offset of (6, 8).
-            double my = dy * d / mag;
-            double mx = dx * d / mag;
-            Point res = new Point(p.X + mx, p.Y + my);
-            return res;
+            double my = dy * distance / mag;
+            double mx = dx * distance / mag;
+            return new Point(p.X + mx, p.Y + my);
         }
     }
 }

@@ -228,8 +228,9 @@ namespace GraphingDemonstration
             }
 
             // and finally the curve
-			Lissajous _lissajous = new Lissajous(display.A, display.B, display.N, display.D, display.Delta);
-			gDisplay.AddCyclicCurve(_lissajous, display.Segments, CurveStyle);
+            gDisplay.AddCyclicCurve(new Lissajous(display.A, display.B, display.N, display.D, display.Delta),
+                display.Segments,
+                CurveStyle);
         }
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace GraphingDemonstration.DisplayControls
         /// </summary>
         public double Omega
         {
-            get { return ((double)N)/((double)D); }
+            get { return (double)N / D; }
         }
         public double Delta
         {
