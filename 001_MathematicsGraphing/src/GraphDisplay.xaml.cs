@@ -540,7 +540,6 @@ namespace Mathematics.Graphing
                 t.Text = y.ToString(style.Format);
                 t.Background = this.Background;
 
-                t.SetValue(Canvas.TopProperty, this.mYTransform.Value(y));
                 t.SetValue(Canvas.TopProperty, this.mYTransform.Value(y) - label.Height / 2);
                 DisplayCanvas.Children.Add(t);
 
